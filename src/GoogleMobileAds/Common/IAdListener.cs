@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Common {
+  /// <summary>
+  /// Each method relays one ad lifecycle event; FireAdFailedToLoad alone carries a message.
+  /// </summary>
+  internal interface IAdListener {
+    void FireAdLoaded();
+    void FireAdFailedToLoad(string message);
+    void FireAdOpened();
+    void FireAdClosing();
+    void FireAdClosed();
+    void FireAdLeftApplication();
+  }
+}

@@ -1,0 +1,125 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class NavMesh2 : MonoBehaviour {
+
+	public Texture level,level_c, replay,next,menu;
+	public Transform enemy,enemy1,enemy2,gaurd;
+	public Texture resume;
+	/// <summary>
+	/// Static, so it survives reloading the scene. Start resets it.
+	/// </summary>
+	static bool  dead =false;
+	bool deadWolf;
+	public GUIStyle style;
+	public Texture btn7;
+	public GUISkin skin;
+	public GameObject damage;
+
+	private UnityEngine.NavMeshAgent agent;
+	
+	void Start () {
+		dead = false;
+		deadWolf = false;
+		agent = GetComponent<UnityEngine.NavMeshAgent>();
+	}
+	void Update () {
+		damage.SetActive(false);
+		if (enemy && enemy1 && enemy2) {
+				
+				float distEnemy = Vector3.Distance (enemy.position, this.transform.position);
+				float distEnemy1 = Vector3.Distance (enemy1.position, this.transform.position);
+				float distEnemy2 = Vector3.Distance (enemy2.position, this.transform.position);
+				
+				// The nearest band wins across all three enemies. For example, one at 2 and
+				// another at 50 gives death.
+				if ((distEnemy > 1 && distEnemy <=3)||(distEnemy1 > 1 && distEnemy1 <=3)||(distEnemy2 > 1 && distEnemy2 <=3)) {
+					
+					agent.SetDestination (gaurd.position);
+					animation.Play ("death");
+					damage.SetActive(true);
+					if (animation["death"].enabled == true)
+					{
+						agent.Stop (true);
+						print("dead true");
+						dead=true;
+					}
+
+				} else if ((distEnemy > 3 && distEnemy <=5) || (distEnemy1 > 3 && distEnemy1 <=6)|| (distEnemy2 > 3 && distEnemy2 <=6)) {
+				
+					agent.SetDestination (gaurd.position);
+					animation.Play ("getHit");
+					damage.SetActive(true);
+					agent.Stop (true);
+					
+				} else if ((distEnemy >6 && distEnemy <= 40)||(distEnemy1 >6 && distEnemy1<= 40)||(distEnemy2 >6 && distEnemy2<= 40)) {
+					
+					agent.speed=4.5f;
+					agent.SetDestination (gaurd.position);
+					
+					animation.Play ("run");
+				} else if ((distEnemy >= 40 && distEnemy <=70) || (distEnemy1 > 40 && distEnemy1 <=70)||(distEnemy2 > 40 && distEnemy2 <=70)) {
+					agent.speed=2f;
+					agent.SetDestination (gaurd.position);
+					
+					animation.Play ("walk");
+				} else if(distEnemy >70 || distEnemy1 >70||distEnemy2>70)
+					{
+					agent.SetDestination (gaurd.position);
+					animation.Play("idle2");
+					}
+			
+		} else if (!enemy && !enemy1 && !enemy2) {
+			animation.Play("Take 001");
+			agent.Stop (true);
+			deadWolf=true;
+			
+		}
+	}
+		
+	void OnGUI(){
+
+		damage.SetActive(false);
+		if (dead == true) {
+			GUI.skin=skin;
+			GUI.Box(new Rect(Screen.width/4.5f,Screen.height/3.5f,Screen.width/1.8f,Screen.height/1.8f),level);
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.8f, Screen.width/6.5f, Screen.height/5.5f), replay)) {
+				dead=false;
+				Application.LoadLevel (Application.loadedLevel);
+			}
+			
+			
+			if (GUI.Button (new Rect (Screen.width/1.85f,Screen.height/1.8f, Screen.width/6.5f, Screen.height/5.5f), menu)) {
+				dead=false;
+				Application.LoadLevel (0);
+			}
+		}
+		
+		
+		
+		
+		if (deadWolf == true) {
+			
+		
+			GUI.skin=skin;
+			GUI.Box(new Rect(Screen.width/4.5f,Screen.height/3.5f,Screen.width/1.8f,Screen.height/1.8f),level_c);
+			// Kept true while the win panel shows. Both buttons clear it because the pause
+			// outlasts a scene load.
+			AudioListener.pause=true;
+			if (GUI.Button (new Rect (Screen.width/3.5f, Screen.height/1.8f, Screen.width/6.5f, Screen.height/5.5f), replay)) {
+				Application.LoadLevel(Application.loadedLevel);
+				AudioListener.pause=false;
+				deadWolf=false;
+			}
+			
+			if (GUI.Button (new Rect (Screen.width/1.85f,Screen.height/1.8f, Screen.width/6.5f, Screen.height/5.5f), next)) {
+				// The next level is the next build index.
+				Application.LoadLevel(Application.loadedLevel+1);
+				AudioListener.pause=false;
+				deadWolf=false;
+			}
+			
+		
+		}
+	}
+	}
