@@ -102,7 +102,7 @@ public class FPSInputController : MonoBehaviour
 			{
 				// Time.timeScale is global and survives a scene load, so each exit button resets
 				// it or the next scene starts frozen.
-				Application.LoadLevel(1);
+				Application.LoadLevel(Application.loadedLevel);
 				Time.timeScale = 1;
 				AudioListener.pause = false;
 				paus=false;

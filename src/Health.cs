@@ -36,9 +36,8 @@ public class Health : MonoBehaviour {
 		Screen.showCursor=false;
 		print ("Player in Combat"+playerFighting);
 			
-		// Death is flagged only below zero. At exactly 0 the bar shows HealthBar11 while dead
-		// stays false.
-		if(CurrentHealth<0){
+		// Reaching zero is death.
+		if(CurrentHealth<=0){
 			CurrentHealth=0;
 			dead=true;
 		}
@@ -84,9 +83,9 @@ public class Health : MonoBehaviour {
 
 	public void ApplyDamage(int damage){
 			damageCount = damageCount + damage;
-			// Health falls only when the running total equals exactly 100, after which the total
-			// restarts. For example, four hits of 25 cost 10 health.
-			if (damageCount == 100) {
+			// Health falls each time the running total reaches 100, after which the total restarts.
+			// For example, four hits of 25 cost 10 health, and so do four hits of 30.
+			if (damageCount >= 100) {
 				CurrentHealth = CurrentHealth - 10;
 				audio.PlayOneShot(Damage);
 				healthbar.text = "Health: " + CurrentHealth;

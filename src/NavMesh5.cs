@@ -73,14 +73,14 @@ public class NavMesh5 : MonoBehaviour {
 			}
 			
 			
-			else if ((dis > 3 && dis <= 5)||(dis1 > 3 && dis1 <= 5)||(dis2 > 3 && dis2 <= 5)||(dis3 > 3 && dis3 <= 5)||(dis4 >3 && dis4 <= 5)||(dis4 >6 && dis4 <= 40)||(dis4 >6 && dis4 <= 40)) 
+			else if (((dis > 6 && dis <= 40) || (dis1 > 6 && dis1 <= 40) || (dis2 > 6 && dis2 <= 40) || (dis3 > 6 && dis3 <= 40)||(dis4 >6 && dis4 <= 40)||(dis4 >6 && dis4 <= 40))) 
 			{
 				agent.speed = 4.5f;
 				agent.SetDestination (gaurd.position);
 				animation.Play ("run");
 			}
 			
-			else if ((dis >  3 && dis <= 5)||(dis1 >  3 && dis1 <= 5)||(dis2 >  3 && dis2 <= 5)||(dis3 >  3 && dis3 <= 5)||(dis4 > 3 && dis4 <= 5)||(dis4 > 6 && dis4 <= 40)||(dis4 > 41 && dis4 <= 70) )
+			else if ((dis >  41 && dis <= 70) || (dis1 >  41 && dis1 <= 70) || (dis2 >  41 && dis2 <= 70) || (dis3 >  41 && dis3 <= 70) || (dis4 > 41 && dis4 <= 70) )
 			{
 				agent.speed = 2.0f;
 				agent.SetDestination (gaurd.position);
