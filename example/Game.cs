@@ -36,7 +36,7 @@ public class Game {
 	}
 
 	void Load(int level) {
-		if (level < Scenes.Count)
+		if (level >= 0 && level < Scenes.Count)
 			Scenes.Build(level);
 		else
 			Debug.Log("Level " + level + " couldn't be loaded");
