@@ -57,8 +57,11 @@ namespace UnityEngine {
 			Scene.RemoveAll(o => !o);
 			Time.time += Time.deltaTime;
 			Input.touchList.RemoveAll(touch => touch.phase == TouchPhase.Ended);
-			for (int i = 0; i < Input.touchList.Count; i++)
-				Input.touchList[i] = new Touch { fingerId = Input.touchList[i].fingerId, position = Input.touchList[i].position, phase = TouchPhase.Stationary };
+			for (int i = 0; i < Input.touchList.Count; i++) {
+				Touch held = Input.touchList[i];
+				held.phase = TouchPhase.Stationary;
+				Input.touchList[i] = held;
+			}
 			Input.pressed.Clear();
 			Input.click = null;
 		}
