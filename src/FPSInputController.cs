@@ -121,12 +121,13 @@ public class FPSInputController : MonoBehaviour
 				paus=false;
 			}
 		}
-		// Escape and the pause button each clear the other's flag, so only one menu shows; the
-		// Android back key arrives as Escape.
+		// Escape and the pause button each clear the other's flag, so only one menu shows, and Escape
+		// lets the sound that the pause menu stopped play again; the Android back key arrives as Escape.
 		if(Input.GetKey(KeyCode.Escape))
 		{
 			escape=true;
 			paus = false;
+			AudioListener.pause = false;
 		}
 		if (escape)
 		{

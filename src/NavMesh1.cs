@@ -27,10 +27,10 @@ public class NavMesh1 : MonoBehaviour {
 	void Update () {
 
 		damage.SetActive(false);
-		if (enemy && enemy1) {
-				
-				float distEnemy = Vector3.Distance (enemy.position, this.transform.position);
-				float distEnemy1 = Vector3.Distance (enemy1.position, this.transform.position);
+		if (enemy || enemy1) {
+				// A shot enemy counts as 0, which no band matches.
+				float distEnemy = enemy ? Vector3.Distance (enemy.position, this.transform.position) : 0;
+				float distEnemy1 = enemy1 ? Vector3.Distance (enemy1.position, this.transform.position) : 0;
 				
 				// Any enemy in a band triggers it, and nearer bands win. One enemy at 4 and the
 				// other at 30 gives getHit.

@@ -25,11 +25,11 @@ public class NavMesh2 : MonoBehaviour {
 	}
 	void Update () {
 		damage.SetActive(false);
-		if (enemy && enemy1 && enemy2) {
-				
-				float distEnemy = Vector3.Distance (enemy.position, this.transform.position);
-				float distEnemy1 = Vector3.Distance (enemy1.position, this.transform.position);
-				float distEnemy2 = Vector3.Distance (enemy2.position, this.transform.position);
+		if (enemy || enemy1 || enemy2) {
+				// A shot enemy counts as 0, which no band matches.
+				float distEnemy = enemy ? Vector3.Distance (enemy.position, this.transform.position) : 0;
+				float distEnemy1 = enemy1 ? Vector3.Distance (enemy1.position, this.transform.position) : 0;
+				float distEnemy2 = enemy2 ? Vector3.Distance (enemy2.position, this.transform.position) : 0;
 				
 				// The nearest band wins across all three enemies. For example, one at 2 and
 				// another at 50 gives death.
@@ -45,7 +45,7 @@ public class NavMesh2 : MonoBehaviour {
 						dead=true;
 					}
 
-				} else if ((distEnemy > 3 && distEnemy <=5) || (distEnemy1 > 3 && distEnemy1 <=6)|| (distEnemy2 > 3 && distEnemy2 <=6)) {
+				} else if ((distEnemy > 3 && distEnemy <=6) || (distEnemy1 > 3 && distEnemy1 <=6)|| (distEnemy2 > 3 && distEnemy2 <=6)) {
 				
 					agent.SetDestination (gaurd.position);
 					animation.Play ("getHit");

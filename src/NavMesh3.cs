@@ -25,16 +25,15 @@ public class NavMesh3 : MonoBehaviour {
 	}
 	void Update () {
 		damage.SetActive(false);
-		if (enemy && enemy1 && enemy2 && enemy3 ) {
+		if (enemy || enemy1 || enemy2 || enemy3 ) {
+			// A shot enemy counts as 0, which no band matches.
+			float distEnemy = enemy ? Vector3.Distance (enemy.position, this.transform.position) : 0;
+			float distEnemy1 = enemy1 ? Vector3.Distance (enemy1.position, this.transform.position) : 0;
+			float distEnemy2 = enemy2 ? Vector3.Distance (enemy2.position, this.transform.position) : 0;
+			float distEnemy3 = enemy3 ? Vector3.Distance (enemy3.position, this.transform.position) : 0;
 			
-			float distEnemy = Vector3.Distance (enemy.position, this.transform.position);
-			float distEnemy1 = Vector3.Distance (enemy1.position, this.transform.position);
-			float distEnemy2 = Vector3.Distance (enemy2.position, this.transform.position);
-			float distEnemy3 = Vector3.Distance (enemy3.position, this.transform.position);
-			
-			// Enemy and enemy1 trigger death within (1,3], but enemy2 and enemy3 only within
-			// (1,2]. Enemy2 at 2.5 with the others far off falls through every band.
-			if ((distEnemy > 1 && distEnemy <=3)||(distEnemy1 > 1 && distEnemy1 <=3)||(distEnemy2 > 1 && distEnemy2 <=2)||(distEnemy3 >1 && distEnemy3 <=2)) {
+			// Every enemy triggers death within (1,3].
+			if ((distEnemy > 1 && distEnemy <=3)||(distEnemy1 > 1 && distEnemy1 <=3)||(distEnemy2 > 1 && distEnemy2 <=3)||(distEnemy3 >1 && distEnemy3 <=3)) {
 				
 				agent.SetDestination (gaurd.position);
 				animation.Play ("death");

@@ -49,21 +49,20 @@ public class NavMesh4 : MonoBehaviour {
 		 damage.SetActive(false);
 		
 		
-		// Distances are checked only while all five enemies exist; once some but not all are
-		// destroyed, neither branch runs and the agent keeps its last state.
-		if (enemy && enemy1 && enemy2 && enemy3 && enemy4) 
+		// Distances are checked while any enemy exists; a shot one counts as 0, which no band
+		// matches.
+		if (enemy || enemy1 || enemy2 || enemy3 || enemy4) 
 		{
-			float dis = Vector3.Distance (enemy.position, transform.position);
-			float dis1 = Vector3.Distance (enemy1.position, transform.position); 
-			float dis2 = Vector3.Distance (enemy2.position, transform.position);
-			float dis3 = Vector3.Distance (enemy3.position, transform.position);
-			float dis4 = Vector3.Distance (enemy4.position, transform.position);
+			float dis = enemy ? Vector3.Distance (enemy.position, transform.position) : 0;
+			float dis1 = enemy1 ? Vector3.Distance (enemy1.position, transform.position) : 0; 
+			float dis2 = enemy2 ? Vector3.Distance (enemy2.position, transform.position) : 0;
+			float dis3 = enemy3 ? Vector3.Distance (enemy3.position, transform.position) : 0;
+			float dis4 = enemy4 ? Vector3.Distance (enemy4.position, transform.position) : 0;
 			float gaurdDis = Vector3.Distance(gaurd.position,transform.position);
 			
 			// Bands are tested in order, so the nearest band wins: an enemy at 2.5 units triggers
-			// death even if another is at 30. Enemies 2 to 4 use a tighter 1..2 band than the
-			// first two.
-			if ((dis > 1 && dis <= 3)||(dis1 > 1 && dis1 <= 3)||(dis2 > 1 && dis2 <= 2)||(dis3 > 1 && dis3 <= 2)||(dis4>1 && dis4 <= 2)) 
+			// death even if another is at 30.
+			if ((dis > 1 && dis <= 3)||(dis1 > 1 && dis1 <= 3)||(dis2 > 1 && dis2 <= 3)||(dis3 > 1 && dis3 <= 3)||(dis4>1 && dis4 <= 3)) 
 			{
 				agent.SetDestination (gaurd.position);
 				animation.Play ("death");

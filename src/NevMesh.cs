@@ -92,7 +92,8 @@ public class NevMesh : MonoBehaviour {
 			
 			agent.Stop(true);
 			animation.Play("walk");
-			audio.PlayOneShot(howl);
+			if (!dead)
+				audio.PlayOneShot(howl);
 			dead = true;
 		}
 	}

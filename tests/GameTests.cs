@@ -108,6 +108,9 @@ public class GameTests {
 		Assert.Equal("LoadLevel 2", game.Events.Last());
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(1, Time.timeScale);
+		Run("click 1770 50", "frames 1", "press Escape", "frames 1", "click 600 700", "frames 1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
@@ -150,6 +153,12 @@ public class GameTests {
 		PlaceFrom("Wolf1", "Deer", 1.5f);
 		Assert.Equal("death", Animation("Deer"));
 		Assert.True(Drew("Box", "level"));
+		if (level > 1) {
+			Run("level " + level, "frames 1", "place Wolf1 0 0 50");
+			Tap(1800, 300);
+			PlaceFrom("Wolf2", "Deer", 1.5f);
+			Assert.True(Drew("Box", "level"));
+		}
 
 		Run("level " + level, "frames 1");
 		for (int i = 1; i <= level; i++) {
@@ -166,6 +175,10 @@ public class GameTests {
 	public void SecondDeerRunsFromAWolfAtTwenty() {
 		Run("level 5", "frames 1");
 		PlaceFrom("Wolf1", "Deer2", 20);
+		Assert.Equal("run", Animation("Deer2"));
+		Run("level 5", "frames 1", "place Wolf1 0 0 50");
+		Tap(1800, 300);
+		PlaceFrom("Wolf2", "Deer2", 20);
 		Assert.Equal("run", Animation("Deer2"));
 	}
 
