@@ -58,7 +58,6 @@ public class NavMesh4 : MonoBehaviour {
 			float dis2 = enemy2 ? Vector3.Distance (enemy2.position, transform.position) : 0;
 			float dis3 = enemy3 ? Vector3.Distance (enemy3.position, transform.position) : 0;
 			float dis4 = enemy4 ? Vector3.Distance (enemy4.position, transform.position) : 0;
-			float gaurdDis = Vector3.Distance(gaurd.position,transform.position);
 			
 			// Bands are tested in order, so the nearest band wins: an enemy at 2.5 units triggers
 			// death even if another is at 30.

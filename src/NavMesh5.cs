@@ -46,7 +46,6 @@ public class NavMesh5 : MonoBehaviour {
 			float dis2 = enemy2 ? Vector3.Distance (enemy2.position, transform.position) : 0;
 			float dis3 = enemy3 ? Vector3.Distance (enemy3.position, transform.position) : 0;
 			float dis4 = enemy4 ? Vector3.Distance (enemy4.position, transform.position) : 0;
-			float gaurdDis = Vector3.Distance(gaurd.position,transform.position);
 			
 			if ((dis > 1 && dis <= 3)||(dis1 > 1 && dis1 <= 3)||(dis2 > 1 && dis2 <= 3)||(dis3 > 1 && dis3 <= 3)||(dis4>1 && dis4 <= 3)) 
 			{
