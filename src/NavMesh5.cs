@@ -73,7 +73,7 @@ public class NavMesh5 : MonoBehaviour {
 			}
 			
 			
-			else if (((dis > 6 && dis <= 40) || (dis1 > 6 && dis1 <= 40) || (dis2 > 6 && dis2 <= 40) || (dis3 > 6 && dis3 <= 40)||(dis4 >6 && dis4 <= 40)||(dis4 >6 && dis4 <= 40))) 
+			else if ((dis > 6 && dis <= 40) || (dis1 > 6 && dis1 <= 40) || (dis2 > 6 && dis2 <= 40) || (dis3 > 6 && dis3 <= 40)||(dis4 >6 && dis4 <= 40)) 
 			{
 				agent.speed = 4.5f;
 				agent.SetDestination (gaurd.position);
